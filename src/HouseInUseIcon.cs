@@ -1,0 +1,39 @@
+using UnityEngine;
+
+[System.Serializable]
+public class HouseInUseIcon : MonoBehaviour
+{
+	public string itemInUse;
+	public Texture2D keyOneTex;
+	public Texture2D KeyTwoTex;
+	
+	public virtual void Update()
+	{
+		// Both the string "null" set by disable and an empty string mean no item is in use.
+		if (itemInUse == "null" || itemInUse == string.Empty) 
+		{
+			((Behaviour) ((GUITexture) this.guiTexture)).enabled = false;
+		}
+		else if (itemInUse == "keyOne") {
+			((Behaviour) ((GUITexture) this.guiTexture)).enabled = true;
+			((GUITexture) this.guiTexture).texture = keyOneTex;
+		}
+		else if (itemInUse == "keyTwo") {
+			((Behaviour) ((GUITexture) this.guiTexture)).enabled = true;
+			((GUITexture) this.guiTexture).texture = KeyTwoTex;
+		}
+		else ((Behaviour) ((GUITexture) this.guiTexture)).enabled = false;
+	}
+	
+	public virtual void Start()
+	{
+		disable();
+	}
+	
+	public virtual void disable()
+	{
+		((Behaviour) ((GUITexture) this.guiTexture)).enabled = false;
+		itemInUse = "null";
+	}
+	public virtual void Main(){}
+}
