@@ -6,8 +6,8 @@ public class HouseCaptions : MonoBehaviour
 	public float stopWatch;
 	public bool count;
 
-	string message;
-	string document;
+	protected string message;
+	protected string document;
 
 	public string gameMode;
 	public string caption;
@@ -164,6 +164,10 @@ public class HouseCaptions : MonoBehaviour
 		else if (item == "Altar")
 		{
 			message = "It's a book with archaic writings on it, a red stone and a...knife... \n covered in blood. Something really sinister happened in here.";		
+		}
+		else if (item == "wrong key")
+		{
+			message = "This key doesn't fit this lock.";
 		}
 		else if (item == "hint")
 		{

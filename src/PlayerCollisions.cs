@@ -118,7 +118,7 @@ public class PlayerCollisions : MonoBehaviour
             if (this.gameMode == "Document")
             {
                 // Only a double tap closes a document; single taps do nothing in this mode.
-                if (tap == 2)
+                if (tap == 2 && touch.phase == TouchPhase.Ended)
                 {
                     ((Puzzles)GameObject.Find("Caption").GetComponent(typeof(Puzzles))).StartCoroutine_Auto(((Puzzles)GameObject.Find("Caption").GetComponent(typeof(Puzzles))).afterDocAction());
                     ((FadeTexture)GameObject.Find("Fader").GetComponent(typeof(FadeTexture))).reset();

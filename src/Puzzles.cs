@@ -104,6 +104,7 @@ public class Puzzles : MonoBehaviour {
 			// is used on it.
 			GameObject.Find("largeDrawer4").tag = "Drawer";
 			GameObject.Find("itemIcon").GetComponent<inUseIcon>().itemInUse = "null";
+			GameObject.Find("First Person Controller").GetComponent<PlayerCollisions>().inUse = "null";
 			GameObject.Find("Inventory").GetComponent<Inventory>().removeItem("ruler");
 			Destroy(GameObject.Find("ruler"));
 			}else
@@ -116,6 +117,7 @@ public class Puzzles : MonoBehaviour {
 				GameObject.Find("Main Camera").GetComponent<AudioSource>().PlayOneShot(unlock);
 				chest.animation.Play("chestOpen");
 				GameObject.Find("itemIcon").GetComponent<inUseIcon>().itemInUse = "null";
+				GameObject.Find("First Person Controller").GetComponent<PlayerCollisions>().inUse = "null";
 				GameObject.Find("Inventory").GetComponent<Inventory>().removeItem("smallKey");
 				Destroy(GameObject.Find("smallKey"));
 			}else
