@@ -11,7 +11,7 @@ namespace Host
 {
 	public static class Game
 	{
-		const int FramesPerCommand = 10;
+		const int FramesPerCommand = 20;
 		static Vector2? held;
 
 		public static void Start(int width, int height)
@@ -119,7 +119,10 @@ namespace Host
 			}
 			Camera camera = Rendering();
 			if (camera == null) { Say("[host] no camera is rendering"); return null; }
-			return camera.WorldToScreenPoint(target.transform.position);
+			Vector3 point = camera.WorldToScreenPoint(target.transform.position);
+			if (point.z > 0 && point.x >= 0 && point.x < Screen.width && point.y >= 0 && point.y < Screen.height) return point;
+			Say("[host] " + name + " is not on the screen");
+			return null;
 		}
 
 		static Camera Rendering() => PlayerLoop.objects.Where(g => g.active)
@@ -134,6 +137,7 @@ namespace Host
 				if (text != null && text.enabled && text.text != "") Say($"[screen] text {g.name}: {text.text.Replace("\n", " ")}");
 				GUITexture texture = g.GetComponent<GUITexture>();
 				if (texture != null && texture.enabled) Say($"[screen] texture {g.name}: {texture.texture?.name ?? "none"} alpha {texture.color.a:0.##}");
+				if (g.GetComponent<AudioSource>()?.isPlaying == true) Say($"[screen] sound {g.name} playing");
 			}
 			foreach (string drawn in PlayerLoop.gui) Say("[screen] gui " + drawn.Replace("\n", " "));
 		}

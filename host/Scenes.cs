@@ -57,6 +57,8 @@ namespace Host
 			return holder;
 		}
 
+		static Particle Flame(float energy) => new Particle { energy = energy, position = new Vector3(2, 1 + energy / 10, 1), color = Color.white };
+
 		static GUIText Text(string name) => With<GUIText>(Make(name));
 
 		static GUITexture Pad(string name, float x, float y, Rect inset)
@@ -338,7 +340,7 @@ namespace Host
 			GameObject spark = Make("spark");
 			PlayerLoop.scene.Remove(spark);
 			GameObject flames = Make("flames", 2, 1, 1);
-			flames.AddComponent<ParticleEmitter>();
+			flames.AddComponent<ParticleEmitter>().particles = new[] { Flame(4), Flame(12), Flame(8), Flame(15) };
 			flames.AddComponent<findcollideparticles>().explosionObject = spark.transform;
 			flames.active = false;
 			GameObject light = Make("HouseLight", 0, 5, 0);
