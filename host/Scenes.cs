@@ -126,7 +126,10 @@ namespace Host
 			menu.buttonsOffsetX = 0.5f;
 			menu.buttonsOffsetY = 0.5f;
 			menu.col = Color.white;
-			With<rotater>(Make("MenuProp", 0, 1, -5));
+			rotater prop = With<rotater>(Make("MenuProp", 0, 1, -5));
+			prop.xSpeed = 30;
+			prop.ySpeed = 20;
+			prop.zSpeed = 10;
 			SizeSetup setup = Closing(false);
 			setup.mainMenu = menu.menuSkin;
 			setup.titleGui = title;

@@ -165,10 +165,9 @@ namespace UnityEngine
 		public static void print(object message) => Debug.Log(message);
 	}
 
-	public class YieldInstruction { }
-	public class Coroutine : YieldInstruction { }
+	public class Coroutine { }
 
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal readonly float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }

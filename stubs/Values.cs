@@ -113,7 +113,7 @@ namespace UnityEngine
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
-	public enum KeyCode { None, Escape, Return, Space }
+	public enum KeyCode { Escape }
 
 	public struct Touch
 	{
