@@ -86,8 +86,9 @@ public class MenuSequence : MonoBehaviour
 		else if(pos == 6)
 		{
 			animation.Play ("MenuZoomOut");
-			// The music fade starts one second into the zoom-out.
-			yield return new WaitForSeconds(1);
+			// The music fade starts half a second into the zoom-out, before New Game loads the
+			// room one second after the click.
+			yield return new WaitForSeconds(0.5f);
 			FadeMusic();
 		}
 	}
