@@ -89,6 +89,7 @@ namespace UnityEngine
 			Input.keysUp.Clear();
 			foreach (Object o in doomed.ToList()) Kill(o);
 			doomed.Clear();
+			routines.RemoveAll(r => r.owner.destroyed);
 			frameCount++;
 			Time.time = frameCount / 30f;
 			if (nextLevel >= 0)
@@ -115,7 +116,6 @@ namespace UnityEngine
 				g.transform.parent = null;
 				scene.Remove(g);
 			}
-			routines.RemoveAll(r => r.owner.destroyed);
 		}
 
 		internal static void Awaken(MonoBehaviour script)
