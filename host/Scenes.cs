@@ -322,11 +322,16 @@ namespace Host
 			GameObject.Find("PositionBasementStairs").transform.position = new Vector3(1, -3, 2);
 
 			// The places, doors, keys and things, in rows in front of the main camera.
-			Thing("DoorHole", -2.4f, 3.4f, 0, "Movable");
-			Thing("BasementStairs", -1.6f, 3.4f, 0, "Movable");
-			Thing("GroundStairsBase", -0.8f, 3.4f, 0, "Movable");
-			Thing("StairsTop", 0, 3.4f, 0, "Movable");
-			Thing("FloorHole", 0.8f, 3.4f, 0, "Movable");
+			// Each level holds only the places its own character moves through.
+			if (!girlLevel)
+				Thing("DoorHole", -2.4f, 3.4f, 0, "Movable");
+			else
+			{
+				Thing("BasementStairs", -1.6f, 3.4f, 0, "Movable");
+				Thing("GroundStairsBase", -0.8f, 3.4f, 0, "Movable");
+				Thing("StairsTop", 0, 3.4f, 0, "Movable");
+				Thing("FloorHole", 0.8f, 3.4f, 0, "Movable");
+			}
 			Thing("BathroomDoor", -2.4f, 2.2f, 0, "Puzzle");
 			Make("Door Bathroom", -2.4f, 2.2f, 0.5f).AddComponent<Animation>();
 			Thing("BedroomDoor", -1.6f, 2.2f, 0, "Puzzle");

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine.dll): cameras, physics, GUI, input, time, screen,
 // application, saved preferences, animation, audio and the small services the scripts call.
-// Written from what the game's scripts call (see DESIGN.md); it is not the engine's own code.
+// Written from what the game's scripts call; it is not the engine's own code.
 using System;
 using System.Collections.Generic;
 using System.IO;

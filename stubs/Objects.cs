@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine.dll): objects, game objects, components and scripts.
-// Written from what the game's scripts call, with the rules of the engine that they rely on
-// (see DESIGN.md); it is not the engine's own code.
+// Written from what the game's scripts call, with the rules of the engine that they rely on;
+// it is not the engine's own code.
 using System;
 using System.Collections;
 using System.Collections.Generic;

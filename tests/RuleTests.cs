@@ -183,6 +183,18 @@ public class RuleTests : Play
 	}
 
 	[Theory]
+	[InlineData(8, 3, "StairsTop")]
+	[InlineData(11, 4, "DoorHole")]
+	public void EachHouseLevelHoldsOnlyThePlacesOfItsOwnCharacter(int stage, int level, string otherPlace)
+	{
+		Start(stage, level);
+		Run("wait 12", "send House enableMainCam", "doubletap " + otherPlace, "tap table");
+		Assert.Contains("[host] no object named " + otherPlace, lines);
+		Assert.NotEqual("", Caption);
+		NoErrors();
+	}
+
+	[Theory]
 	[InlineData(7, "scene 2", 9)]
 	[InlineData(8, "scene 2", 10)]
 	[InlineData(11, "house (child)", 11)]
