@@ -33,12 +33,8 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		internal static readonly HashSet<(int, int)> ignored = new HashSet<(int, int)>();
-
-		public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore)
-		{
-			if (ignore) ignored.Add((layer1, layer2)); else ignored.Remove((layer1, layer2));
-		}
+		// Layers only keep bodies from colliding, and no bodies move here; rays hit every layer.
+		public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore) { }
 
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance)
 		{
