@@ -48,6 +48,7 @@ public class HouseFade : MonoBehaviour
 	public virtual void reset()
 	{
 		fade = false;
+		begin = false;
 		StartTime = Time.time;
 	}
 	
@@ -80,7 +81,7 @@ public class HouseFade : MonoBehaviour
 				appear = false;
 				actionPerformed = false;
 			}
-			// reset clears fade but leaves obscure and begin untouched.
+			// reset clears fade and begin but leaves obscure untouched.
 			reset();
 		}
 	}
@@ -123,7 +124,7 @@ public class HouseFade : MonoBehaviour
 		if (begin)
 		{
 			GUI.color = Color.white;
-			// begin fades from opaque to clear over 1 s, and Update never clears it.
+			// begin fades from opaque to clear over 1 s, and Update clears it at the 3 s mark.
 			float a = Mathf.Lerp(1, 0, Time.time - StartTime);
 			Color temp = GUI.color;
 			float _ = (temp.a = a);

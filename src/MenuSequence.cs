@@ -36,10 +36,11 @@ public class MenuSequence : MonoBehaviour
 				StartTime = Time.time;
 			}
 		}
-		else
+		else if(camPos != 6)
 		{
 			// Shot 6 is the zoom-out. The modulo above never reaches it, so it plays only once the
-			// game has started.
+			// game has started, and only once.
+			camPos = 6;
 			StartCoroutine(camSwitch(6));
 		}
 	}
@@ -89,17 +90,18 @@ public class MenuSequence : MonoBehaviour
 			// The music fade starts half a second into the zoom-out, before New Game loads the
 			// room one second after the click.
 			yield return new WaitForSeconds(0.5f);
-			FadeMusic();
+			StartCoroutine(FadeMusic());
 		}
 	}
 	
-	public virtual void FadeMusic()
+	public virtual IEnumerator FadeMusic()
 	{
 		AudioSource curMusic = (AudioSource)GetComponent(typeof(AudioSource));
 		
 		while(curMusic.volume > 0.1f)
 		{
 			curMusic.volume = Mathf.Lerp (curMusic.volume,0,Time.deltaTime);
+			yield return null;
 		}
 		
 		curMusic.volume = 0f;

@@ -138,6 +138,8 @@ public class PlayerCollisions : MonoBehaviour
                 {
                     if (!touchStartedOnGUIs || (touchStartedOnGUIs && isC != false))
                     {
+                        // A double tap with no single tap pending leaves nothing to cancel.
+                        this.doubleTap = false;
                         this.StartCoroutine_Auto(this.processSingleTouch(hit));
                     }
                 }
@@ -221,6 +223,8 @@ public class PlayerCollisions : MonoBehaviour
                     this.gameMode = "Inventory";
                     this.StartCoroutine_Auto(this.InvAnimIn());
                     this.mouseDisable();
+                    // The bag icon stays shown so that a tap on it closes the bag again.
+                    this.inventoryIcon.enabled = true;
                     ((inUseIcon)GameObject.Find("itemIcon").GetComponent(typeof(inUseIcon))).enable();
                     // Opening the bag clears any previously chosen item, so a puzzle then needs a
                     // fresh pick.

@@ -31,6 +31,8 @@ public class ThirdPersonCollisions : MonoBehaviour
 			{
 				if (touch.tapCount == 1)
 				{
+					// A double tap with no single tap pending leaves nothing to cancel.
+					this.doubleTap = false;
 					this.StartCoroutine_Auto(this.processSingleTouch(hit));
 				}
 				if (touch.tapCount == 2)

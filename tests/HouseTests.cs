@@ -55,6 +55,9 @@ public class HouseTests : Play
 		Assert.Contains("camera: CutsceneCamera", Shown());
 		Run("wait 1.5");
 		Assert.Contains("camera: Main Camera", Shown());
+		// The level's fade from black ends once, and does not come back every 3 s.
+		Run("send Fader beginLevel", "wait 2.6");
+		Assert.DoesNotContain("theTexture", Shown());
 		NoErrors();
 	}
 

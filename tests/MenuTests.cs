@@ -53,10 +53,14 @@ public class MenuTests : Play
 		Assert.Contains("gui texture theTexture", Shown());
 		Assert.True(Played("MenuCamera", "MenuZoomOut"));
 		Assert.Equal("menu", Level);
+		// The music fades frame by frame from half a second into the one zoom-out.
+		float volume = music.volume;
+		Assert.InRange(volume, 0.8f, 0.95f);
+		Run("wait 0.2");
+		Assert.InRange(music.volume, 0.6f, volume - 0.1f);
 		Run("wait 1.5");
 		Assert.Equal("scene 2", Level);
 		Assert.Equal(1, Save);
-		Assert.Equal(0f, music.volume);
 		NoErrors();
 	}
 

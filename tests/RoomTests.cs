@@ -105,6 +105,10 @@ public class RoomTests : Play
 		Assert.Contains("camera: Main Camera", back);
 		Assert.Contains("texture itemIcon: jewelTex alpha 1", back);
 		Assert.Equal("jewel", Get<PlayerCollisions>("First Person Controller").inUse);
+		// A tap on the bag icon closes the bag again.
+		Run("tap InventoryBtn", "wait 0.5", "tap InventoryBtn");
+		Assert.Contains("camera: Main Camera", Shown());
+		Assert.Equal("Main", Get<PlayerCollisions>("First Person Controller").gameMode);
 		NoErrors();
 	}
 
