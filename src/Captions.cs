@@ -126,8 +126,8 @@ public class Captions : HouseCaptions
 			base.setDocument(item);
 			yield break;
 		}
-		((Behaviour) (GUIText) (Object) GameObject.Find("docText").GetComponent(typeof(GUIText))).enabled = true;
-		((GUIText) (Object) GameObject.Find("docText").GetComponent(typeof(GUIText))).text = document;
+		((GUIText) GameObject.Find("docText").GetComponent(typeof(GUIText))).enabled = true;
+		((GUIText) GameObject.Find("docText").GetComponent(typeof(GUIText))).text = document;
 	}
 	
 	public virtual void startTimer(float seconds)

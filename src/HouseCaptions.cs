@@ -26,7 +26,7 @@ public class HouseCaptions : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		((GUIText) this.guiText).text = message;
+		this.guiText.text = message;
 		// Counts down the 4 s set by startTimer; once it reaches zero the caption text is hidden.
 		if (count) 
 		{
@@ -36,7 +36,7 @@ public class HouseCaptions : MonoBehaviour
 		if (stopWatch <= 0) 
 		{
 			count = false;	
-			((Behaviour) ((GUIText) this.guiText)).enabled = false;
+			this.guiText.enabled = false;
 		}
 	}
 	
@@ -192,15 +192,15 @@ public class HouseCaptions : MonoBehaviour
 			// setDocument shows its text on the docText object, which is separate from this
 			// caption.
 			document = "July 24th, 2001\nRobbie today discovered a new abandoned house, he's always wandering\nalone around the village, no wander his parents are always so worried.\nTwo summers ago I got totally lost while following one of the mountain\ntrails, that\'s where I first met him, he showed me the way back.\nHe\'s so smart for an eight year old... and so adventurous.... since\nthen we kept each other company every summer, exploring the lonely\nstreets, chasing the ghosts of the villagers from before this place\nbecame so empty...almost eerie....";
-			((Behaviour) (GUIText) (Object) GameObject.Find("docText").GetComponent(typeof(GUIText))).enabled = true;
-			((GUIText) (Object) GameObject.Find("docText").GetComponent(typeof(GUIText))).text = document;
+			((GUIText) GameObject.Find("docText").GetComponent(typeof(GUIText))).enabled = true;
+			((GUIText) GameObject.Find("docText").GetComponent(typeof(GUIText))).text = document;
 		}
 		else 
 		{
 			// Any item other than the diary shows the placeholder "Empty".
 			document = "Empty";
-			((Behaviour) (GUIText) (Object) GameObject.Find("docText").GetComponent(typeof(GUIText))).enabled = true;
-			((GUIText) (Object) GameObject.Find("docText").GetComponent(typeof(GUIText))).text = document;
+			((GUIText) GameObject.Find("docText").GetComponent(typeof(GUIText))).enabled = true;
+			((GUIText) GameObject.Find("docText").GetComponent(typeof(GUIText))).text = document;
 		}
 	}
 	

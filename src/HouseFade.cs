@@ -72,7 +72,7 @@ public class HouseFade : MonoBehaviour
 				// dark.
 				if (Application.loadedLevelName == "house (child)" || Application.loadedLevelName == "house (girl)")
 				{
-					((HousePuzzles) (Object) GameObject.Find("House").GetComponent(typeof(HousePuzzles))).StartCoroutine_Auto(((HousePuzzles) (Object) GameObject.Find("House").GetComponent(typeof(HousePuzzles))).performAction(action));
+					((HousePuzzles) GameObject.Find("House").GetComponent(typeof(HousePuzzles))).StartCoroutine_Auto(((HousePuzzles) GameObject.Find("House").GetComponent(typeof(HousePuzzles))).performAction(action));
 				}
 				
 			}
@@ -94,9 +94,8 @@ public class HouseFade : MonoBehaviour
 			// Alpha climbs from 0 to 1 over the first second and then holds until the 3 s mark.
 			float a = Mathf.Lerp(0, 1, Time.time - StartTime);
 			Color temp = GUI.color;
-			float _ = (temp.a = a);
-			Color _v;
-			GUI.color = _v = temp;
+			temp.a = a;
+			GUI.color = temp;
 			
 			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), theTexture);
 			
@@ -107,9 +106,8 @@ public class HouseFade : MonoBehaviour
 			GUI.color = Color.white;
 			float a = Mathf.Lerp(1, 0, Time.time - StartTime);
 			Color temp = GUI.color;
-			float _ = (temp.a = a);
-			Color _v;
-			GUI.color = _v = temp;
+			temp.a = a;
+			GUI.color = temp;
 			
 			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), theTexture);
 		}
@@ -127,9 +125,8 @@ public class HouseFade : MonoBehaviour
 			// begin fades from opaque to clear over 1 s, and Update clears it at the 3 s mark.
 			float a = Mathf.Lerp(1, 0, Time.time - StartTime);
 			Color temp = GUI.color;
-			float _ = (temp.a = a);
-			Color _v;
-			GUI.color = _v = temp;
+			temp.a = a;
+			GUI.color = temp;
 			
 			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), theTexture);
 		}
@@ -144,27 +141,27 @@ public class HouseFade : MonoBehaviour
 		if (place == "DoorHole")
 		{
 			action = "crawl";	
-			((AudioSource) (Object) GameObject.Find("Main Camera").GetComponent(typeof(AudioSource))).PlayOneShot(stairs);
+			((AudioSource) GameObject.Find("Main Camera").GetComponent(typeof(AudioSource))).PlayOneShot(stairs);
 		}
 		else if (place == "BasementStairs")
 		{
 			action = "walkToBasement";	
-			((AudioSource) (Object) GameObject.Find("Main Camera").GetComponent(typeof(AudioSource))).PlayOneShot(stairs);
+			((AudioSource) GameObject.Find("Main Camera").GetComponent(typeof(AudioSource))).PlayOneShot(stairs);
 		}
 		else if (place == "GroundStairsBase")
 		{
 			action = "walkUpstairs";	
-			((AudioSource) (Object) GameObject.Find("Main Camera").GetComponent(typeof(AudioSource))).PlayOneShot(stairs);
+			((AudioSource) GameObject.Find("Main Camera").GetComponent(typeof(AudioSource))).PlayOneShot(stairs);
 		}
 		else if (place == "StairsTop")
 		{
 			action = "walkDownstairs";	
-			((AudioSource) (Object) GameObject.Find("Main Camera").GetComponent(typeof(AudioSource))).PlayOneShot(stairs);
+			((AudioSource) GameObject.Find("Main Camera").GetComponent(typeof(AudioSource))).PlayOneShot(stairs);
 		}
 		else if (place == "FloorHole")
 		{
 			action = "jumpDown";
-			((AudioSource) (Object) GameObject.Find("Main Camera").GetComponent(typeof(AudioSource))).PlayOneShot(tumble);
+			((AudioSource) GameObject.Find("Main Camera").GetComponent(typeof(AudioSource))).PlayOneShot(tumble);
 		}
 		else action = string.Empty;
 	}

@@ -12,17 +12,17 @@ public class HouseInUseIcon : MonoBehaviour
 		// Both the string "null" set by disable and an empty string mean no item is in use.
 		if (itemInUse == "null" || itemInUse == string.Empty) 
 		{
-			((Behaviour) ((GUITexture) this.guiTexture)).enabled = false;
+			this.guiTexture.enabled = false;
 		}
 		else if (itemInUse == "keyOne") {
-			((Behaviour) ((GUITexture) this.guiTexture)).enabled = true;
-			((GUITexture) this.guiTexture).texture = keyOneTex;
+			this.guiTexture.enabled = true;
+			this.guiTexture.texture = keyOneTex;
 		}
 		else if (itemInUse == "keyTwo") {
-			((Behaviour) ((GUITexture) this.guiTexture)).enabled = true;
-			((GUITexture) this.guiTexture).texture = KeyTwoTex;
+			this.guiTexture.enabled = true;
+			this.guiTexture.texture = KeyTwoTex;
 		}
-		else ((Behaviour) ((GUITexture) this.guiTexture)).enabled = false;
+		else this.guiTexture.enabled = false;
 	}
 	
 	public virtual void Start()
@@ -32,7 +32,7 @@ public class HouseInUseIcon : MonoBehaviour
 	
 	public virtual void disable()
 	{
-		((Behaviour) ((GUITexture) this.guiTexture)).enabled = false;
+		this.guiTexture.enabled = false;
 		itemInUse = "null";
 	}
 	public virtual void Main(){}

@@ -82,7 +82,7 @@ public class ThirdPersonCollisions : MonoBehaviour
 		if (!this.doubleTap)
 		{
 			((GUIText)GameObject.Find("Caption").GetComponent(typeof(GUIText))).text = string.Empty;
-			((HouseCaptions)GameObject.Find("Caption").GetComponent(typeof(HouseCaptions))).setMessage(((Object)((Component)hit.collider).gameObject).name);
+			((HouseCaptions)GameObject.Find("Caption").GetComponent(typeof(HouseCaptions))).setMessage(hit.collider.gameObject.name);
 			((GUIText)GameObject.Find("Caption").GetComponent(typeof(GUIText))).enabled = true;
 		}
 		else
@@ -93,7 +93,7 @@ public class ThirdPersonCollisions : MonoBehaviour
 	
 	public virtual void processDoubleTouch(RaycastHit hit)
 	{
-		GameObject thing = ((Component)hit.collider).gameObject;
+		GameObject thing = hit.collider.gameObject;
 		// A key goes into use and leaves the scene.
 		if (thing.tag == "Collectible")
 		{

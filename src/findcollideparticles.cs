@@ -13,7 +13,7 @@ public class findcollideparticles : MonoBehaviour
 
 	public virtual void  LateUpdate()
 	{
-		Particle[] particles = ((Component) this).particleEmitter.particles;
+		Particle[] particles = particleEmitter.particles;
 		// Sized to the full particle array, so it can hold every index even when no particle
 		// bursts.
 		int[] surviveIndices = new int[UnityScript.Lang.Extensions.get_length((System.Array)particles)];
@@ -21,21 +21,21 @@ public class findcollideparticles : MonoBehaviour
 		{
 			// Loops to particleCount, which must not exceed the length of the particles array read
 			// above.
-			for (int i = 0;i < ((Component) this).particleEmitter.particleCount;i++)
+			for (int i = 0;i < particleEmitter.particleCount;i++)
 			{
 				// Particles above burstEnergy are dropped from the emitter and tinted yellow, and
 				// each one spawns explosionObject when it is set.
 				if (particles[i].energy > burstEnergy)
 				{
 					particles[i].color = Color.yellow;
-					if ((bool) (Object) explosionObject)
+					if (explosionObject)
 					{
 						Object.Instantiate(explosionObject, particles[i].position, Quaternion.identity);
 					}
 				}
 				else
 				{
-					surviveIndices[((System.Int32) surviveCount++)] = i;
+					surviveIndices[surviveCount++] = i;
 				}
 			}
 		}
@@ -47,7 +47,7 @@ public class findcollideparticles : MonoBehaviour
 				newParticles[i] = particles[surviveIndices[i]];
 			}
 		}
-		((Component) this).particleEmitter.particles = newParticles;
+		particleEmitter.particles = newParticles;
 	}
 	public virtual void  Main(){}
 }

@@ -20,9 +20,9 @@ public class rotater : MonoBehaviour
 		// Auto mode spins on all three axes; ySpeed drives the right axis and xSpeed the up axis.
 		if (!manual)
 		{
-			((Component) this).transform.RotateAround(((Component) this).transform.position, Vector3.right, ySpeed * Time.deltaTime);
-			((Component) this).transform.RotateAround(((Component) this).transform.position, Vector3.up, xSpeed * Time.deltaTime);
-			((Component) this).transform.RotateAround(((Component) this).transform.position, Vector3.forward, zSpeed * Time.deltaTime);
+			transform.RotateAround(transform.position, Vector3.right, ySpeed * Time.deltaTime);
+			transform.RotateAround(transform.position, Vector3.up, xSpeed * Time.deltaTime);
+			transform.RotateAround(transform.position, Vector3.forward, zSpeed * Time.deltaTime);
 		}
 		else
 		{
@@ -30,11 +30,11 @@ public class rotater : MonoBehaviour
 			// turns about up, vertical about right.
 			if (Input.GetAxis("Horizontal") != 0)
 			{
-				((Component) this).transform.RotateAround(((Component) this).transform.position, Vector3.up, Input.GetAxis("Horizontal") * xSpeed * Time.deltaTime);
+				transform.RotateAround(transform.position, Vector3.up, Input.GetAxis("Horizontal") * xSpeed * Time.deltaTime);
 			}
 			if (Input.GetAxis("Vertical") != 0)
 			{
-				((Component) this).transform.RotateAround(((Component) this).transform.position, Vector3.right, Input.GetAxis("Vertical") * ySpeed * Time.deltaTime);
+				transform.RotateAround(transform.position, Vector3.right, Input.GetAxis("Vertical") * ySpeed * Time.deltaTime);
 			}
 		}
 	}
