@@ -134,7 +134,7 @@ public class PlayerCollisions : MonoBehaviour
             // double tap.
             if (Physics.Raycast(ray, out hit, this.rayLenght) && touchSGUIs != false && touch.phase == TouchPhase.Ended)
             { // if player touches a gameobject with a certain tag
-                if (((Component)hit.collider).gameObject != null && tap == 1)
+                if (hit.collider.gameObject != null && tap == 1)
                 {
                     if (!touchStartedOnGUIs || (touchStartedOnGUIs && isC != false))
                     {
@@ -143,7 +143,7 @@ public class PlayerCollisions : MonoBehaviour
                         this.StartCoroutine_Auto(this.processSingleTouch(hit));
                     }
                 }
-                if (((Component)hit.collider).gameObject != null && tap == 2)
+                if (hit.collider.gameObject != null && tap == 2)
                 {
                     // Read by any processSingleTouch coroutine still waiting, which then shows no
                     // caption and resets this flag.
@@ -181,11 +181,11 @@ public class PlayerCollisions : MonoBehaviour
             if (GameObject.FindGameObjectWithTag("MainCamera").transform.position.y > this.crouchYpos)
             {
                 Vector3 _position = GameObject.FindGameObjectWithTag("MainCamera").transform.position;
-                float tmpFloat1 = (_position.y = GameObject.FindGameObjectWithTag("MainCamera").transform.position.y - this.crouchSpeed);
+                _position.y = GameObject.FindGameObjectWithTag("MainCamera").transform.position.y - this.crouchSpeed;
                 GameObject.FindGameObjectWithTag("MainCamera").transform.position = _position;
             }
             Color _color = this.crouchBtn.color;
-            float tmpFloat2 = (_color.a = this.crouchPressedAlpha);
+            _color.a = this.crouchPressedAlpha;
             this.crouchBtn.color = _color;
         }
         // Raises the camera back toward standYpos each frame once crouch is released.
@@ -194,11 +194,11 @@ public class PlayerCollisions : MonoBehaviour
             if (GameObject.FindGameObjectWithTag("MainCamera").transform.position.y < this.standYpos)
             {
                 Vector3 _position = GameObject.FindGameObjectWithTag("MainCamera").transform.position;
-                float tmpFloat3 = (_position.y = GameObject.FindGameObjectWithTag("MainCamera").transform.position.y + this.crouchSpeed);
+                _position.y = GameObject.FindGameObjectWithTag("MainCamera").transform.position.y + this.crouchSpeed;
                 GameObject.FindGameObjectWithTag("MainCamera").transform.position = _position;
             }
             Color _color = this.crouchBtn.color;
-            float tmpFloat4 = (_color.a = this.crouchReleasedAlpha);
+            _color.a = this.crouchReleasedAlpha;
             this.crouchBtn.color = _color;
         }
         bool touchInv = false;
@@ -208,7 +208,7 @@ public class PlayerCollisions : MonoBehaviour
             {
                 // Only counts when the first touch ends on a visible inventory icon, so the bag
                 // toggles once per tap rather than every frame.
-                touchInv = this.inventoryIcon.HitTest((Vector3)Input.GetTouch(0).position, this.mainCam) && this.inventoryIcon.enabled;
+                touchInv = this.inventoryIcon.HitTest(Input.GetTouch(0).position, this.mainCam) && this.inventoryIcon.enabled;
             }
         }
         // The hint screen blocks opening or closing the bag.
@@ -353,9 +353,7 @@ public class PlayerCollisions : MonoBehaviour
     /// </summary>
     public virtual bool isTouchOnGuis(Vector2 touchPos, Camera cam)
     {
-        bool resultBool = default(bool);
-        resultBool = !this.leftJoystick.HitTest((Vector3)touchPos, cam) && !this.rightJoystick.HitTest((Vector3)touchPos, cam) && !this.crouchBtn.HitTest((Vector3)touchPos, cam) && !this.inventoryIcon.HitTest((Vector3)touchPos, cam);
-        return resultBool;
+        return !this.leftJoystick.HitTest(touchPos, cam) && !this.rightJoystick.HitTest(touchPos, cam) && !this.crouchBtn.HitTest(touchPos, cam) && !this.inventoryIcon.HitTest(touchPos, cam);
     }
 
     /// <summary>
@@ -363,16 +361,12 @@ public class PlayerCollisions : MonoBehaviour
     /// </summary>
     public virtual bool isTouchOnMove(Vector2 touchPos, Camera cam)
     {
-        bool resultBool1 = default(bool);
-        resultBool1 = !this.leftJoystick.HitTest((Vector3)touchPos, cam);
-        return resultBool1;
+        return !this.leftJoystick.HitTest(touchPos, cam);
     }
 
     public virtual bool isCrouching(Vector2 touchPos, Camera cam)
     {
-        bool resultBool2 = default(bool);
-        resultBool2 = this.crouchBtn.HitTest((Vector3)touchPos, cam);
-        return resultBool2;
+        return this.crouchBtn.HitTest(touchPos, cam);
     }
 
     /// <summary>
@@ -385,52 +379,52 @@ public class PlayerCollisions : MonoBehaviour
         yield return new WaitForSeconds(this.singleTapWaitTime);
         if (!this.doubleTap)
         {
-            if (((Component)hit.collider).gameObject.tag == "Static")
+            if (hit.collider.gameObject.tag == "Static")
             {
-                ((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).StartCoroutine_Auto(((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).setMessage(((Object)((Component)hit.collider).gameObject.transform).name));
+                ((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).StartCoroutine_Auto(((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).setMessage(hit.collider.gameObject.transform.name));
                 ((GUIText)GameObject.Find("Caption").GetComponent(typeof(GUIText))).enabled = true;
                 ((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).startTimer();
             }
-            if (((Component)hit.collider).gameObject.tag == "Collectible")
+            if (hit.collider.gameObject.tag == "Collectible")
             {
                 ((GUIText)GameObject.Find("Caption").GetComponent(typeof(GUIText))).text = string.Empty;
-                ((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).StartCoroutine_Auto(((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).setMessage(((Object)((Component)hit.collider).gameObject.transform).name));
+                ((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).StartCoroutine_Auto(((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).setMessage(hit.collider.gameObject.transform.name));
                 ((GUIText)GameObject.Find("Caption").GetComponent(typeof(GUIText))).enabled = true;
                 ((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).startTimer();
             }
-            if (((Component)hit.collider).gameObject.tag == "Drawer")
+            if (hit.collider.gameObject.tag == "Drawer")
             {
                 ((GUIText)GameObject.Find("Caption").GetComponent(typeof(GUIText))).text = string.Empty;
-                ((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).StartCoroutine_Auto(((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).setMessage(((Object)((Component)hit.collider).gameObject.transform).name));
+                ((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).StartCoroutine_Auto(((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).setMessage(hit.collider.gameObject.transform.name));
                 ((GUIText)GameObject.Find("Caption").GetComponent(typeof(GUIText))).enabled = true;
                 ((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).startTimer();
             }
-            if (((Component)hit.collider).gameObject.tag == "Document")
+            if (hit.collider.gameObject.tag == "Document")
             {
                 ((GUIText)GameObject.Find("Caption").GetComponent(typeof(GUIText))).text = string.Empty;
-                ((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).StartCoroutine_Auto(((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).setMessage(((Object)((Component)hit.collider).gameObject.transform).name));
+                ((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).StartCoroutine_Auto(((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).setMessage(hit.collider.gameObject.transform.name));
                 ((GUIText)GameObject.Find("Caption").GetComponent(typeof(GUIText))).enabled = true;
                 ((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).startTimer();
             }
-            if (((Component)hit.collider).gameObject.tag == "Puzzle")
+            if (hit.collider.gameObject.tag == "Puzzle")
             {
                 ((GUIText)GameObject.Find("Caption").GetComponent(typeof(GUIText))).text = string.Empty;
-                ((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).StartCoroutine_Auto(((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).setMessage(((Object)((Component)hit.collider).gameObject.transform).name));
+                ((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).StartCoroutine_Auto(((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).setMessage(hit.collider.gameObject.transform.name));
                 ((GUIText)GameObject.Find("Caption").GetComponent(typeof(GUIText))).enabled = true;
                 ((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).startTimer();
             }
-            if (((Component)hit.collider).gameObject.tag == "Movable")
+            if (hit.collider.gameObject.tag == "Movable")
             {
                 ((GUIText)GameObject.Find("Caption").GetComponent(typeof(GUIText))).text = string.Empty;
-                ((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).StartCoroutine_Auto(((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).setMessage(((Object)((Component)hit.collider).gameObject.transform).name));
+                ((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).StartCoroutine_Auto(((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).setMessage(hit.collider.gameObject.transform.name));
                 ((GUIText)GameObject.Find("Caption").GetComponent(typeof(GUIText))).enabled = true;
                 ((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).startTimer();
             }
 
-            if (((Component)hit.collider).gameObject.tag == "Paper")
+            if (hit.collider.gameObject.tag == "Paper")
             {
                 ((GUIText)GameObject.Find("Caption").GetComponent(typeof(GUIText))).text = string.Empty;
-                ((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).StartCoroutine_Auto(((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).setMessage(((Object)((Component)hit.collider).gameObject.transform).name));
+                ((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).StartCoroutine_Auto(((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).setMessage(hit.collider.gameObject.transform.name));
                 ((GUIText)GameObject.Find("Caption").GetComponent(typeof(GUIText))).enabled = true;
                 ((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).startTimer();
             }
@@ -445,10 +439,10 @@ public class PlayerCollisions : MonoBehaviour
     {
         // Collecting works only in Main mode; the named photo is handed to Puzzles instead of
         // going into a slot.
-        if (((Component)hit.collider).gameObject.tag == "Collectible" && this.gameMode == "Main")
+        if (hit.collider.gameObject.tag == "Collectible" && this.gameMode == "Main")
         {
             this.audio.PlayOneShot(collect);
-            if (((Object)((Component)hit.collider).gameObject).name == "Photo (Girl)")
+            if (hit.collider.gameObject.name == "Photo (Girl)")
             {
                 ((Puzzles)GameObject.Find("Caption").GetComponent(typeof(Puzzles))).photoReplace();
             }
@@ -461,52 +455,52 @@ public class PlayerCollisions : MonoBehaviour
                 print(tmpString);
                 // Looks the item up again by name, so if two objects share a name the first one
                 // found is re-parented here.
-                GameObject.Find(((Object)((Component)hit.collider).gameObject).name).transform.parent = GameObject.Find(tmpString).transform;
+                GameObject.Find(hit.collider.gameObject.name).transform.parent = GameObject.Find(tmpString).transform;
                 // Each axis is multiplied by -0.4, shrinking the item into the bag slot and
                 // mirroring it: a scale of (1, 1, 1) becomes (-0.4, -0.4, -0.4).
-                float tmpFloat1 = (((Component)hit.collider).gameObject.transform.localScale.x) * -0.4F;
-                Vector3 _localScale = ((Component)hit.collider).gameObject.transform.localScale;
+                float tmpFloat1 = (hit.collider.gameObject.transform.localScale.x) * -0.4F;
+                Vector3 _localScale = hit.collider.gameObject.transform.localScale;
                 _localScale.x = tmpFloat1;
-                ((Component)hit.collider).gameObject.transform.localScale = _localScale;
-                float tmpFloat2 = (((Component)hit.collider).gameObject.transform.localScale.y) * -0.4F;
-                Vector3 _localScale1 = ((Component)hit.collider).gameObject.transform.localScale;
+                hit.collider.gameObject.transform.localScale = _localScale;
+                float tmpFloat2 = (hit.collider.gameObject.transform.localScale.y) * -0.4F;
+                Vector3 _localScale1 = hit.collider.gameObject.transform.localScale;
                 _localScale1.y = tmpFloat2;
-                ((Component)hit.collider).gameObject.transform.localScale = _localScale1;
-                float tmpFloat3 = (((Component)hit.collider).gameObject.transform.localScale.z) * -0.4F;
-                Vector3 _localScale2 = ((Component)hit.collider).gameObject.transform.localScale;
+                hit.collider.gameObject.transform.localScale = _localScale1;
+                float tmpFloat3 = (hit.collider.gameObject.transform.localScale.z) * -0.4F;
+                Vector3 _localScale2 = hit.collider.gameObject.transform.localScale;
                 _localScale2.z = tmpFloat3;
-                ((Component)hit.collider).gameObject.transform.localScale = _localScale2;
-                ((Component)hit.collider).gameObject.transform.position = GameObject.Find(tmpString).transform.position;
-                ((Component)hit.collider).gameObject.transform.parent = GameObject.Find(tmpString).transform;
-                ((Slot)GameObject.Find(tmpString).GetComponent(typeof(Slot))).Occupy(((Object)((Component)hit.collider).gameObject).name);
+                hit.collider.gameObject.transform.localScale = _localScale2;
+                hit.collider.gameObject.transform.position = GameObject.Find(tmpString).transform.position;
+                hit.collider.gameObject.transform.parent = GameObject.Find(tmpString).transform;
+                ((Slot)GameObject.Find(tmpString).GetComponent(typeof(Slot))).Occupy(hit.collider.gameObject.name);
                 ((inUseIcon)GameObject.Find("itemIcon").GetComponent(typeof(inUseIcon))).itemInUse = "null";
             }
         }
         // In the bag a double tap selects the item for use and closes the inventory.
-        if (((Component)hit.collider).gameObject.tag == "Collectible" && this.gameMode == "Inventory")
+        if (hit.collider.gameObject.tag == "Collectible" && this.gameMode == "Inventory")
         {
-            this.inUse = ((Object)((Component)hit.collider).gameObject).name;
+            this.inUse = hit.collider.gameObject.name;
             print(this.inUse);
             ((inUseIcon)GameObject.Find("itemIcon").GetComponent(typeof(inUseIcon))).itemInUse = this.inUse;
             this.InvAnimOut();
         }
         // Ignored while the drawer is already moving, so a second double tap cannot restart it
         // mid-motion.
-        if (((Component)hit.collider).gameObject.tag == "Drawer" && !((Drawer)((Component)((Component)hit.collider).gameObject.transform.parent).GetComponent(typeof(Drawer))).move)
+        if (hit.collider.gameObject.tag == "Drawer" && !((Drawer)hit.collider.gameObject.transform.parent.GetComponent(typeof(Drawer))).move)
         {
-            ((Drawer)((Component)((Component)hit.collider).gameObject.transform.parent).GetComponent(typeof(Drawer))).resetTime();
-            ((Drawer)((Component)((Component)hit.collider).gameObject.transform.parent).GetComponent(typeof(Drawer))).move = true;
+            ((Drawer)hit.collider.gameObject.transform.parent.GetComponent(typeof(Drawer))).resetTime();
+            ((Drawer)hit.collider.gameObject.transform.parent.GetComponent(typeof(Drawer))).move = true;
             this.audio.PlayOneShot(drawMove);
         }
         // Opening a document hides the controls and switches to Document mode until a double tap
         // closes it.
-        if (((Component)hit.collider).gameObject.tag == "Document" && (this.gameMode == "Main"))
+        if (hit.collider.gameObject.tag == "Document" && (this.gameMode == "Main"))
         {
             this.mouseDisable();
             this.audio.PlayOneShot(docOpen);
-            ((FadeTexture)GameObject.Find("Fader").GetComponent(typeof(FadeTexture))).setPicture(((Object)((Component)hit.collider).gameObject).name);
+            ((FadeTexture)GameObject.Find("Fader").GetComponent(typeof(FadeTexture))).setPicture(hit.collider.gameObject.name);
             ((FadeTexture)GameObject.Find("Fader").GetComponent(typeof(FadeTexture))).fadeIn();
-            ((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).StartCoroutine_Auto(((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).setDocument(((Object)((Component)hit.collider).gameObject.transform).name));
+            ((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).StartCoroutine_Auto(((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).setDocument(hit.collider.gameObject.transform.name));
             ((GUIText)GameObject.Find("Caption").GetComponent(typeof(GUIText))).enabled = false;
             this.gameMode = "Document";
             // A 1-unit ray while reading keeps taps from reaching scene objects behind the
@@ -515,26 +509,26 @@ public class PlayerCollisions : MonoBehaviour
         }
         // With no item selected a puzzle only shows its caption; with one, Puzzles checks the
         // pair.
-        if (((Component)hit.collider).gameObject.tag == "Puzzle" && this.inUse == "null")
+        if (hit.collider.gameObject.tag == "Puzzle" && this.inUse == "null")
         {
-            ((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).StartCoroutine_Auto(((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).setMessage(((Object)((Component)hit.collider).gameObject.transform).name));
+            ((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).StartCoroutine_Auto(((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).setMessage(hit.collider.gameObject.transform.name));
             ((GUIText)GameObject.Find("Caption").GetComponent(typeof(GUIText))).enabled = true;
             ((Captions)GameObject.Find("Caption").GetComponent(typeof(Captions))).startTimer();
         }
-        if (((Component)hit.collider).gameObject.tag == "Puzzle" && this.inUse != "null")
+        if (hit.collider.gameObject.tag == "Puzzle" && this.inUse != "null")
         {
             print("HERE");
-            ((Puzzles)GameObject.Find("Caption").GetComponent(typeof(Puzzles))).checkPuzzle(((Object)((Component)hit.collider).gameObject).name, this.inUse);
+            ((Puzzles)GameObject.Find("Caption").GetComponent(typeof(Puzzles))).checkPuzzle(hit.collider.gameObject.name, this.inUse);
         }
-        if (((Component)hit.collider).gameObject.tag == "Movable")
+        if (hit.collider.gameObject.tag == "Movable")
         {
-            ((Puzzles)GameObject.Find("Caption").GetComponent(typeof(Puzzles))).StartCoroutine_Auto(((Puzzles)GameObject.Find("Caption").GetComponent(typeof(Puzzles))).moveItem(((Object)(((Component)hit.collider).gameObject)).name));
+            ((Puzzles)GameObject.Find("Caption").GetComponent(typeof(Puzzles))).StartCoroutine_Auto(((Puzzles)GameObject.Find("Caption").GetComponent(typeof(Puzzles))).moveItem(hit.collider.gameObject.name));
             this.audio.PlayOneShot(moveSound);
         }
 
-        if (((Component)hit.collider).gameObject.tag == "Paper")
+        if (hit.collider.gameObject.tag == "Paper")
         {
-            ((Puzzles)GameObject.Find("Caption").GetComponent(typeof(Puzzles))).StartCoroutine_Auto(((Puzzles)GameObject.Find("Caption").GetComponent(typeof(Puzzles))).flashBackOne(((Object)(((Component)hit.collider).gameObject)).name));
+            ((Puzzles)GameObject.Find("Caption").GetComponent(typeof(Puzzles))).StartCoroutine_Auto(((Puzzles)GameObject.Find("Caption").GetComponent(typeof(Puzzles))).flashBackOne(hit.collider.gameObject.name));
         }
     }
 
