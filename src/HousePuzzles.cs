@@ -48,75 +48,56 @@ if (action == string.Empty){
 GameObject.Find("Child").transform.position = GameObject.Find("PositionBasement").transform.position;
 GameObject.Find("Child").transform.rotation = GameObject.Find("PositionBasement").transform.rotation;	
 flames.SetActiveRecursively(true);
-HouseFade babyfade = ((HouseFade)(GameObject.Find("Fader").GetComponent(typeof(HouseFade))));	
-babyfade.action = string.Empty;
-var babyTpc = ((ThirdPersonCollisions)(GameObject.Find("Child").GetComponent(typeof(ThirdPersonCollisions))));
-babyTpc.mouseMode = "standard";
+GameObject.Find("Fader").GetComponent<HouseFade>().action = string.Empty;
+GameObject.Find("Child").GetComponent<ThirdPersonCollisions>().mouseMode = "standard";
 }else if (action == "walkToBasement") {
 GameObject.Find("girl").transform.position = GameObject.Find("PositionBasement").transform.position;
 GameObject.Find("girl").transform.rotation = GameObject.Find("PositionBasement").transform.rotation;	
-HouseFade girlfade = ((HouseFade)(GameObject.Find("Fader").GetComponent(typeof(HouseFade))));	
-girlfade.action = string.Empty;
-var girlTpc = ((ThirdPersonCollisions)(GameObject.Find("girl").GetComponent(typeof(ThirdPersonCollisions))));
-girlTpc.mouseMode = "standard";
+GameObject.Find("Fader").GetComponent<HouseFade>().action = string.Empty;
+GameObject.Find("girl").GetComponent<ThirdPersonCollisions>().mouseMode = "standard";
 }else if (action == "walkUpstairs") {
 GameObject.Find("girl").transform.position = GameObject.Find("PositionUpstairs").transform.position;
 GameObject.Find("girl").transform.rotation = GameObject.Find("PositionUpstairs").transform.rotation;	
-HouseFade upstairsGirlFade = ((HouseFade)(GameObject.Find("Fader").GetComponent(typeof(HouseFade))));	
-upstairsGirlFade.action = string.Empty;
-var upstairsGirlTpc = ((ThirdPersonCollisions)(GameObject.Find("girl").GetComponent(typeof(ThirdPersonCollisions))));
-upstairsGirlTpc.mouseMode = "standard";
+GameObject.Find("Fader").GetComponent<HouseFade>().action = string.Empty;
+GameObject.Find("girl").GetComponent<ThirdPersonCollisions>().mouseMode = "standard";
 }else if (action == "walkDownstairs") {
 GameObject.Find("girl").transform.position = GameObject.Find("PositionEntrance").transform.position;
 GameObject.Find("girl").transform.rotation = GameObject.Find("PositionEntrance").transform.rotation;	
-HouseFade downstairsGirlFade = ((HouseFade)(GameObject.Find("Fader").GetComponent(typeof(HouseFade))));	
-downstairsGirlFade.action = string.Empty;
-var downstairsGirlTpc = ((ThirdPersonCollisions)(GameObject.Find("girl").GetComponent(typeof(ThirdPersonCollisions))));
-downstairsGirlTpc.mouseMode = "standard";
+GameObject.Find("Fader").GetComponent<HouseFade>().action = string.Empty;
+GameObject.Find("girl").GetComponent<ThirdPersonCollisions>().mouseMode = "standard";
 }else if (action == "jumpDown") {
 GameObject.Find("girl").transform.position = GameObject.Find("PositionBasementStairs").transform.position;
 GameObject.Find("girl").transform.rotation = GameObject.Find("PositionBasementStairs").transform.rotation;	
-HouseFade downstairsjumpGirlFade = ((HouseFade)(GameObject.Find("Fader").GetComponent(typeof(HouseFade))));	
-downstairsjumpGirlFade.action = string.Empty;
-var downstairsjumpGirlTpc = ((ThirdPersonCollisions)(GameObject.Find("girl").GetComponent(typeof(ThirdPersonCollisions))));
-downstairsjumpGirlTpc.mouseMode = "standard";
+GameObject.Find("Fader").GetComponent<HouseFade>().action = string.Empty;
+GameObject.Find("girl").GetComponent<ThirdPersonCollisions>().mouseMode = "standard";
 }else if (action == "close level"){
 
 	
 	// SaveGame 7 and 8 both load "scene 2" but record different follow-on states (9 and 10), so
 	// the branch taken survives into the next scene. Any other value leaves the level open.
 	if (PlayerPrefs.GetInt("SaveGame") == 7){
-		string level1 = null;
-		HouseFade fada = ((HouseFade)(GameObject.Find("Fader").GetComponent(typeof(HouseFade))));	
-		fada.fadeIn();
+		GameObject.Find("Fader").GetComponent<HouseFade>().fadeIn();
 		// Waits one second so the fade-in plays before the scene is replaced.
 		yield return new WaitForSeconds(1);
-		level1 = "scene 2";
 		print("room in search for two papaers branch ONE");
 		// The save value must be written before LoadLevel, since this object and coroutine are
 		// destroyed by the load.
 		PlayerPrefs.SetInt("SaveGame", 9);
-		Application.LoadLevel(level1);}
+		Application.LoadLevel("scene 2");}
 	
 	else if (PlayerPrefs.GetInt("SaveGame") == 8){
-		string level2 = null;
-		HouseFade fadb = ((HouseFade)(GameObject.Find("Fader").GetComponent(typeof(HouseFade))));	
-		fadb.fadeIn();
+		GameObject.Find("Fader").GetComponent<HouseFade>().fadeIn();
 		yield return new WaitForSeconds(1);
-		level2 = "scene 2";
 		print("room in search for two papaers branch TWO");
 		PlayerPrefs.SetInt("SaveGame", 10);
-		Application.LoadLevel(level2);}
+		Application.LoadLevel("scene 2");}
 }else if (action == "close level 2"){
-		string level3 = null;
-		HouseFade fadc = ((HouseFade)(GameObject.Find("Fader").GetComponent(typeof(HouseFade))));	
-		fadc.fadeIn();
+		GameObject.Find("Fader").GetComponent<HouseFade>().fadeIn();
 		yield return new WaitForSeconds(1);
-		level3 = "scene 2";
 		print("final room");
 		// Always sets state 12, whatever the current save value.
 		PlayerPrefs.SetInt("SaveGame", 12);
-		Application.LoadLevel(level3);
+		Application.LoadLevel("scene 2");
 	}
 
 
@@ -127,7 +108,7 @@ downstairsjumpGirlTpc.mouseMode = "standard";
 /// Moves the child to the final marker and resets its animation to idle.
 /// </summary>
 public virtual void  repositionChild (){
-GameObject child = GameObject.Find("Child").gameObject;
+GameObject child = GameObject.Find("Child");
 child.transform.position = GameObject.Find("PositionFinal").transform.position;
 child.transform.rotation = GameObject.Find("PositionFinal").transform.rotation;
 child.animation.Play("Idle");
@@ -138,19 +119,16 @@ child.animation.Play("Idle");
 /// </summary>
 public virtual void  insertMan (){
 Transform spawnManPosition = GameObject.Find("manPos").transform;
-GameObject myMan = ((GameObject)(Instantiate(manModel , spawnManPosition.position  , spawnManPosition.rotation)));
+GameObject myMan = (GameObject)Instantiate(manModel , spawnManPosition.position  , spawnManPosition.rotation);
 myMan.name = "mysteriousMan";
 }
 
 public virtual void  childEndAnimation (){
-GameObject child = GameObject.Find("Child").gameObject;
-var childcc = ((CameraRelativeControl)(child.GetComponent(typeof(CameraRelativeControl))));
-childcc.enabled = false;
-var babyCameraMain =  mainCam;
-babyCameraMain.enabled = false;
-var babyCameraCutscene =  cutsceneCam;
-babyCameraCutscene.enabled = true;
-babyCameraCutscene.animation.Play("BasementFlyover");
+GameObject child = GameObject.Find("Child");
+child.GetComponent<CameraRelativeControl>().enabled = false;
+mainCam.enabled = false;
+cutsceneCam.enabled = true;
+cutsceneCam.animation.Play("BasementFlyover");
 
 
 }
@@ -160,16 +138,12 @@ babyCameraCutscene.animation.Play("BasementFlyover");
 /// as idle and the second has its controls turned off.
 /// </summary>
 public virtual IEnumerator  girlEndAnimation (){
-GameObject girlgirl = GameObject.Find("Girl").gameObject;
-girlgirl.animation.Play("idle");
-GameObject girl = GameObject.Find("girl").gameObject;
-var girlcc = ((CameraRelativeControl)(girl.GetComponent(typeof(CameraRelativeControl))));
-girlcc.enabled = false;
-var cameraMain =  mainCam;
-cameraMain.enabled = false;
-var cameraCutscene =  cutsceneCam;
-cameraCutscene.enabled = true;
-cameraCutscene.animation.Play("backpackZoom");
+GameObject.Find("Girl").animation.Play("idle");
+GameObject girl = GameObject.Find("girl");
+girl.GetComponent<CameraRelativeControl>().enabled = false;
+mainCam.enabled = false;
+cutsceneCam.enabled = true;
+cutsceneCam.animation.Play("backpackZoom");
 // The hint sound plays two seconds into the zoom, from the object named "Main Camera", not from
 // mainCam.
 yield return new WaitForSeconds(2);
@@ -177,43 +151,31 @@ yield return new WaitForSeconds(2);
 }
 
 public virtual void  childBeginAnimation (){
-var babyCameraMain =  mainCam;
-babyCameraMain.enabled = false;
-var babyCameraCutscene =  cutsceneCam;
-babyCameraCutscene.enabled = true;
-babyCameraCutscene.animation.Play("HouseIntroOne");
+mainCam.enabled = false;
+cutsceneCam.enabled = true;
+cutsceneCam.animation.Play("HouseIntroOne");
 }
 
 public virtual void  girlBeginAnimation (){
-var cameraMain =  mainCam;
-cameraMain.enabled = false;
-var cameraCutscene =  cutsceneCam;
-cameraCutscene.enabled = true;
-cameraCutscene.animation.Play("girlHouseIntro");
+mainCam.enabled = false;
+cutsceneCam.enabled = true;
+cutsceneCam.animation.Play("girlHouseIntro");
 }
 
 /// <summary>
-/// Only hands the view back to the main camera; the looked-up child is not used.
+/// Only hands the view back to the main camera.
 /// </summary>
 public virtual void  childEnable (){
-GameObject child = GameObject.Find("Child").gameObject;
-
-var cc2 =  cutsceneCam;
-cc2.enabled = false;
-var cm2 =  mainCam;
-cm2.enabled = true;
+cutsceneCam.enabled = false;
+mainCam.enabled = true;
 
 
 
 }
 
 public virtual void  girlEnable (){
-GameObject child = GameObject.Find("girl").gameObject;
-
-var cc2 =  cutsceneCam;
-cc2.enabled = false;
-var cm2 =  mainCam;
-cm2.enabled = true;
+cutsceneCam.enabled = false;
+mainCam.enabled = true;
 
 
 

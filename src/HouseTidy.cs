@@ -79,10 +79,8 @@ child.SetActiveRecursively(false);
 public virtual IEnumerator  enableMainCam (){
 
 
-var cc2 =  cutsceneCamera;
-cc2.enabled = false;
-var cm2 =  mainCamera;
-cm2.enabled = true;
+cutsceneCamera.enabled = false;
+mainCamera.enabled = true;
 yield return new WaitForSeconds (2);
 // hint is optional, but "Main Camera" and "Caption" must exist in the scene.
 if (hint != null ){((AudioSource)(GameObject.Find("Main Camera").GetComponent(typeof(AudioSource)))).PlayOneShot(hint);}

@@ -140,9 +140,8 @@ public class Training : MonoBehaviour {
 	public IEnumerator launchFinalPhase()
 	{
 		crouchBtn.animation.Stop();
-		float tempLevel = desiredAlphaLevel;
 		Color tempColor = crouchBtn.color;
-		tempColor.a = tempLevel;
+		tempColor.a = desiredAlphaLevel;
 		crouchBtn.color = tempColor;
 		trainingPhase = Phase.Final;
 		trainingText = "- Tap on items of interest to inspect them, \ndouble tap to collect them or equip them from the Inventory -";
@@ -174,22 +173,16 @@ public class Training : MonoBehaviour {
 	
 	public bool isTouchOnMove(Vector2 touchPos, Camera cam)
 	{
-		bool touchTest = false;
-		touchTest = moveJoypad.HitTest(touchPos,cam);
-		return touchTest;
+		return moveJoypad.HitTest(touchPos,cam);
 	}
 	
 	public bool isTouchOnLook(Vector2 touchPos, Camera cam)
 	{
-		bool touchTest = false;
-		touchTest = lookJoypad.HitTest(touchPos,cam);
-		return touchTest;
+		return lookJoypad.HitTest(touchPos,cam);
 	}
 	
 	public bool isTouchOnCrouch(Vector2 touchPos, Camera cam)
 	{
-		bool touchTest = false;
-		touchTest = crouchBtn.HitTest(touchPos,cam);
-		return touchTest;
+		return crouchBtn.HitTest(touchPos,cam);
 	}
 }
