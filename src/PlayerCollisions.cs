@@ -68,15 +68,15 @@ public class PlayerCollisions : MonoBehaviour
         RaycastHit hit = default(RaycastHit);
         Ray ray = default(Ray);
         int tap = 0;
-        bool touchSGUIs = false;
-        bool isC = false;
+        bool touchOffGuis = false;
+        bool crouching = false;
         Touch touch = default(Touch);
         // Layer 8 is kept from colliding with layers 9 and 10; reapplied every frame.
         Physics.IgnoreLayerCollision(8, 9, true);
         Physics.IgnoreLayerCollision(8, 10, true);
         this.transform.Rotate(0, Input.GetAxis("Horizontal") * 1.5F, 0);
-        touchSGUIs = false;
-        isC = false;
+        touchOffGuis = false;
+        crouching = false;
         if (Input.touchCount > 0)
         {
             Vector3 touchPos = default(Vector3);
@@ -95,23 +95,22 @@ public class PlayerCollisions : MonoBehaviour
             tap = touch.tapCount;
             // Crouch is read from the first touch even when the second touch drives the ray, so
             // one finger can hold crouch while another taps.
-            isC = isCrouching(Input.GetTouch(0).position, this.mainCam);
+            crouching = isCrouching(Input.GetTouch(0).position, this.mainCam);
             if (this.gameMode == "Inventory")
             {
                 // The inventory is viewed through cutsceneCam, so rays must come from that camera
                 // rather than the main one.
                 ray = this.cutsceneCam.ScreenPointToRay(touchPos);
-                touchSGUIs = isTouchOnGuis(touch.position, this.mainCam);
+                touchOffGuis = isTouchOffGuis(touch.position, this.mainCam);
             }
             if (this.gameMode == "Main")
             {
                 ray = UnityEngine.Camera.main.ScreenPointToRay(touchPos);
-                touchSGUIs = this.isTouchOnGuis(touch.position, this.mainCam);
-                if (!touchSGUIs)
+                touchOffGuis = this.isTouchOffGuis(touch.position, this.mainCam);
+                if (!touchOffGuis)
                 {
-                    // Set when the touch is off the controls in Main mode, despite the name;
-                    // single taps are then processed only while the crouch button is also held
-                    // (see the check below).
+                    // Set when the touch is on the controls in Main mode; single taps are then
+                    // processed only while the crouch button is also held (see the check below).
                     this.touchStartedOnGUIs = true;
                 }
             }
@@ -126,17 +125,16 @@ public class PlayerCollisions : MonoBehaviour
                     ((GUIText)GameObject.Find("docText").GetComponent(typeof(GUIText))).enabled = false;
                     this.gameMode = "Main";
                     this.rayLenght = 8;
-                    touchSGUIs = true;
+                    touchOffGuis = true;
                 }
             }
-            // A ray hit counts only when touchSGUIs is true, which isTouchOnGuis returns when the
-            // touch is NOT over any on-screen control; the Document branch forces it true after a
-            // double tap.
-            if (Physics.Raycast(ray, out hit, this.rayLenght) && touchSGUIs != false && touch.phase == TouchPhase.Ended)
+            // A ray hit counts only when the touch is off every on-screen control; the Document
+            // branch forces touchOffGuis true after a double tap.
+            if (Physics.Raycast(ray, out hit, this.rayLenght) && touchOffGuis != false && touch.phase == TouchPhase.Ended)
             { // if player touches a gameobject with a certain tag
                 if (hit.collider.gameObject != null && tap == 1)
                 {
-                    if (!touchStartedOnGUIs || (touchStartedOnGUIs && isC != false))
+                    if (!touchStartedOnGUIs || (touchStartedOnGUIs && crouching != false))
                     {
                         // A double tap with no single tap pending leaves nothing to cancel.
                         this.doubleTap = false;
@@ -163,9 +161,9 @@ public class PlayerCollisions : MonoBehaviour
         {
             this.touchStartedOnGUIs = false;
         }
-        // Footsteps loop while some touch is off the movement stick and the stick is shown; with
-        // no touches the default position is used.
-        if (!isTouchOnMove(touch.position, this.mainCam) && !this.audio.isPlaying && this.leftJoystick.enabled)
+        // Footsteps loop while the touch is on the movement stick and the stick is shown; with no
+        // touches the default position is used.
+        if (!isTouchOffMove(touch.position, this.mainCam) && !this.audio.isPlaying && this.leftJoystick.enabled)
         {
             ((AudioSource)this.GetComponent(typeof(AudioSource))).Play();
         }
@@ -176,7 +174,7 @@ public class PlayerCollisions : MonoBehaviour
         }
         // Lowers the camera by crouchSpeed each frame until it reaches crouchYpos, so the crouch
         // speed is frame-rate dependent.
-        if (isC && this.crouchBtn.guiTexture.enabled)
+        if (crouching && this.crouchBtn.guiTexture.enabled)
         {
             if (GameObject.FindGameObjectWithTag("MainCamera").transform.position.y > this.crouchYpos)
             {
@@ -189,7 +187,7 @@ public class PlayerCollisions : MonoBehaviour
             this.crouchBtn.color = _color;
         }
         // Raises the camera back toward standYpos each frame once crouch is released.
-        if (!isC && this.crouchBtn.guiTexture.enabled)
+        if (!crouching && this.crouchBtn.guiTexture.enabled)
         {
             if (GameObject.FindGameObjectWithTag("MainCamera").transform.position.y < this.standYpos)
             {
@@ -351,7 +349,7 @@ public class PlayerCollisions : MonoBehaviour
     /// <summary>
     /// Returns true when the point lies on none of the four controls.
     /// </summary>
-    public virtual bool isTouchOnGuis(Vector2 touchPos, Camera cam)
+    public virtual bool isTouchOffGuis(Vector2 touchPos, Camera cam)
     {
         return !this.leftJoystick.HitTest(touchPos, cam) && !this.rightJoystick.HitTest(touchPos, cam) && !this.crouchBtn.HitTest(touchPos, cam) && !this.inventoryIcon.HitTest(touchPos, cam);
     }
@@ -359,7 +357,7 @@ public class PlayerCollisions : MonoBehaviour
     /// <summary>
     /// Returns true when the point is not on the left joystick.
     /// </summary>
-    public virtual bool isTouchOnMove(Vector2 touchPos, Camera cam)
+    public virtual bool isTouchOffMove(Vector2 touchPos, Camera cam)
     {
         return !this.leftJoystick.HitTest(touchPos, cam);
     }
