@@ -214,7 +214,7 @@ public class HouseCaptions : MonoBehaviour
 		responses[2] = "I can't use this like that.";
 		
 		// The integer overload of Random.Range excludes 3, so no empty slot is chosen.
-		message = responses[UnityScript.Lang.UnityBuiltins.parseInt(Random.Range(0, 3))];
+		message = responses[Random.Range(0, 3)];
 	}
 	
 	public virtual void checkLevel()

@@ -1,9 +1,6 @@
-using Boo.Lang.Runtime;
 using System;
 using System.Collections;
 using UnityEngine;
-using UnityScript.Lang;
-using Object = UnityEngine.Object;
 
 [Serializable]
 public class PlayerCollisions : MonoBehaviour

@@ -16,7 +16,7 @@ public class findcollideparticles : MonoBehaviour
 		Particle[] particles = particleEmitter.particles;
 		// Sized to the full particle array, so it can hold every index even when no particle
 		// bursts.
-		int[] surviveIndices = new int[UnityScript.Lang.Extensions.get_length((System.Array)particles)];
+		int[] surviveIndices = new int[particles.Length];
 		int surviveCount = 0;
 		{
 			// Loops to particleCount, which must not exceed the length of the particles array read
