@@ -88,7 +88,7 @@ public class OpeningSequence : MonoBehaviour {
 		playerObject.active = false;
 		cutsceneCam.animation.Play ("RoomOpening");
 		blendIn ();
-		// The waits add up to 29.5 seconds from blendIn to the handover: 1 + 3 + 3.5 + 1.5 + 6.5 +
+		// The waits add up to 30.5 seconds from blendIn to the handover: 1 + 3 + 3.5 + 1.5 + 6.5 +
 		// 3.5 + 1 + 4.5 + 3 + 3.
 		yield return new WaitForSeconds(1);
 		(GameObject.Find ("Main Camera").GetComponent (typeof(AudioSource)) as AudioSource).PlayOneShot (cs1a);
@@ -99,8 +99,8 @@ public class OpeningSequence : MonoBehaviour {
 		(GameObject.Find ("Main Camera").GetComponent (typeof(AudioSource)) as AudioSource).PlayOneShot (cs1a2);
 		(GameObject.Find ("SequenceText").GetComponent (typeof(GUIText)) as GUIText).text = "...my mum couldn't believe this was actually my idea.... ";
 		
-		// The subtitle is hidden for the waits at lines 92 and 102, giving a pause between the two
-		// halves of the narration.
+		// The subtitle is hidden for the 1.5 s wait below and the later 1 s wait, giving a pause
+		// between the parts of the narration.
 		yield return new WaitForSeconds(3.5f);
 		(GameObject.Find ("SequenceText").GetComponent (typeof(GUIText)) as GUIText).enabled = false;
 		

@@ -246,8 +246,8 @@ public class PlayerCollisions : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        // mouseActive is set only in Start when no save is flagged, so otherwise the hint screen
-        // never draws.
+        // mouseActive is set in Start at every stage but 1, where the opening sets it once it
+        // hands control back; until then the hint screen never draws.
         if (this.mouseActive && this.showHelp)
         {
             // The window fills the middle 80% of the screen with a 10% margin on each side.
