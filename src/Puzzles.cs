@@ -65,8 +65,8 @@ public class Puzzles : MonoBehaviour {
 		if( item == "chestCase" || item == "chestPanel" )	
 			if( !chestPulled ) {
 				chestPulled = true;
-				var chestPanel = GameObject.Find("chest");
-				chestPanel.animation.Play("chestPullOut");
+				var chest = GameObject.Find("chest");
+				chest.animation.Play("chestPullOut");
 				GameObject.Find("chestCase").tag = "Puzzle";
 				GameObject.Find("chestPanel").tag = "Puzzle";
 			}// If we did not pull the case out...
