@@ -1,4 +1,4 @@
-// Jobs 27-31: screen sizes, the flickering light, rotater, follow and bursting particles.
+// Screen sizes, the flickering light, rotater, follow and bursting particles.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,7 +8,7 @@ using Xunit;
 
 public class EverywhereTests : Play
 {
-	// 27 (the width edges: see RuleTests)
+	// The width edges: see RuleTests.
 	[Fact]
 	public void SizeSetupFitsFontsAndControlsToAMediumScreenAndSetsQuality()
 	{
@@ -28,7 +28,6 @@ public class EverywhereTests : Play
 		NoErrors();
 	}
 
-	// 28
 	[Fact]
 	public void LightWandersUpToAHalfAndBackDownToATenth()
 	{
@@ -52,7 +51,6 @@ public class EverywhereTests : Play
 
 	static float Degrees(float sinHalf) => 2 * MathF.Asin(sinHalf) * 180 / MathF.PI;
 
-	// 29
 	[Fact]
 	public void RotaterSpinsOnItsAxesOrTurnsByTheAxesInManualMode()
 	{
@@ -82,7 +80,6 @@ public class EverywhereTests : Play
 		NoErrors();
 	}
 
-	// 30
 	[Fact]
 	public void MagnetKeepsTheControllersPositionAndFacing()
 	{
@@ -97,7 +94,6 @@ public class EverywhereTests : Play
 		NoErrors();
 	}
 
-	// 31
 	[Fact]
 	public void ParticlesAboveBurstEnergyTurnYellowLeaveAndSpawnTheExplosion()
 	{

@@ -1,4 +1,4 @@
-// Jobs 18-26: the story's stages, the intro flashback and the two houses.
+// The story's stages, the intro flashback and the two houses.
 using System.Linq;
 using Host;
 using UnityEngine;
@@ -6,7 +6,7 @@ using Xunit;
 
 public class HouseTests : Play
 {
-	// 18 (NextLevel: see RuleTests; stage 3 in StageHint..., 12 in FinalStage...)
+	// NextLevel: see RuleTests; stage 3: RoomTests.StageHint..., stage 12: RoomTests.FinalStage...
 	[Theory]
 	[InlineData(9)]
 	[InlineData(10)]
@@ -23,7 +23,6 @@ public class HouseTests : Play
 		NoErrors();
 	}
 
-	// 19
 	[Fact]
 	public void IntroDialogueFollowsTheShotsThenLoadsTheRoomAtStageThree()
 	{
@@ -44,7 +43,6 @@ public class HouseTests : Play
 		NoErrors();
 	}
 
-	// 20
 	[Fact]
 	public void ChildIntroFliesOverForElevenSecondsThenGivesTheMainCameraBack()
 	{
@@ -61,7 +59,6 @@ public class HouseTests : Play
 		NoErrors();
 	}
 
-	// 20
 	[Fact]
 	public void GirlIntroMakesTheTorchOpaqueAndEnableMainCamShowsTheHint()
 	{
@@ -81,7 +78,6 @@ public class HouseTests : Play
 		NoErrors();
 	}
 
-	// 21
 	[Theory]
 	[InlineData(8, 3, "wait 12", "I think that's all garbage on the table.")]
 	[InlineData(11, 4, "send House enableMainCam", "Old bottles and rotting food")]
@@ -93,7 +89,7 @@ public class HouseTests : Play
 		NoErrors();
 	}
 
-	// 22 (the other places: see RuleTests)
+	// The other places: see RuleTests.
 	[Fact]
 	public void DoorHoleFadesOutMovesTheChildOnceDarkAndLetsTapsBackIn()
 	{
@@ -116,7 +112,6 @@ public class HouseTests : Play
 		NoErrors();
 	}
 
-	// 23
 	[Fact]
 	public void AKeyGoesInUseOpensItsDoorAndTheWrongKeyDoesNot()
 	{
@@ -136,7 +131,7 @@ public class HouseTests : Play
 		NoErrors();
 	}
 
-	// 24 (close level: see RuleTests)
+	// Close level: see RuleTests.
 	[Fact]
 	public void ChildEndFliesOverTheBasementBringsTheManAndMovesTheChild()
 	{
@@ -151,7 +146,6 @@ public class HouseTests : Play
 		NoErrors();
 	}
 
-	// 24
 	[Fact]
 	public void GirlEndZoomsToTheBackpackAndCloseLevelTwoLoadsTheFinalRoom()
 	{
@@ -168,7 +162,6 @@ public class HouseTests : Play
 		NoErrors();
 	}
 
-	// 25
 	[Fact]
 	public void TidyShowsOneFloorAtATimeAndShowsOrHidesTheCharacters()
 	{
@@ -190,7 +183,7 @@ public class HouseTests : Play
 		NoErrors();
 	}
 
-	// 26 (the hint by stage: see RuleTests)
+	// The hint by stage: see RuleTests.
 	[Fact]
 	public void BackKeyShowsTheHouseHintInTheHintStyleAndDoneHidesIt()
 	{

@@ -1,10 +1,9 @@
-// Jobs 1-4: the menu.
+// The menu.
 using UnityEngine;
 using Xunit;
 
 public class MenuTests : Play
 {
-	// 1
 	[Fact]
 	public void MenuFadesInDrawsTheButtonsAndCyclesTheShots()
 	{
@@ -24,7 +23,7 @@ public class MenuTests : Play
 		NoErrors();
 	}
 
-	// 1: the panels, as an inspector sets them.
+	// The panels, as an inspector sets them.
 	[Theory]
 	[InlineData(true, "Controls:")]
 	[InlineData(false, "Game written, programmed")]
@@ -43,7 +42,6 @@ public class MenuTests : Play
 		NoErrors();
 	}
 
-	// 2
 	[Fact]
 	public void NewGameFadesZoomsOutFadesTheMusicSavesStageOneAndLoadsTheRoom()
 	{
@@ -64,7 +62,7 @@ public class MenuTests : Play
 		NoErrors();
 	}
 
-	// 3 (with no save: see RuleTests)
+	// With no save: see RuleTests.
 	[Fact]
 	public void ContinueLoadsTheLevelOfTheSavedStage()
 	{
@@ -78,7 +76,6 @@ public class MenuTests : Play
 		NoErrors();
 	}
 
-	// 4
 	[Fact]
 	public void QuitFadesThenQuits()
 	{

@@ -1,11 +1,10 @@
-// Jobs 5-17: the room (`scene 2`).
+// The room (`scene 2`).
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class RoomTests : Play
 {
-	// 5
 	[Fact]
 	public void OpeningNarratesThenGivesControlBackAndStartsTrainingTwoSecondsLater()
 	{
@@ -27,7 +26,6 @@ public class RoomTests : Play
 		NoErrors();
 	}
 
-	// 6
 	[Fact]
 	public void TrainingStepsThroughThePadsToTheFirstHint()
 	{
@@ -51,7 +49,7 @@ public class RoomTests : Play
 		NoErrors();
 	}
 
-	// 7 (the double tap's cancel: see RuleTests)
+	// The double tap's cancel: see RuleTests.
 	[Fact]
 	public void StageHintShowsForSixSecondsAndATapsLineForFour()
 	{
@@ -71,7 +69,6 @@ public class RoomTests : Play
 		NoErrors();
 	}
 
-	// 8
 	[Fact]
 	public void DoubleTapFillsTheFirstFreeSlotsAndThePhotoGivesThePaper()
 	{
@@ -87,7 +84,6 @@ public class RoomTests : Play
 		NoErrors();
 	}
 
-	// 9
 	[Fact]
 	public void BagShowsTheInventoryAndADoubleTapPutsTheItemInUse()
 	{
@@ -112,7 +108,7 @@ public class RoomTests : Play
 		NoErrors();
 	}
 
-	// 10 (wrong items: see RuleTests)
+	// Wrong items: see RuleTests.
 	[Fact]
 	public void RulerOnDrawerFourUnlocksItAndLeavesTheBag()
 	{
@@ -127,7 +123,6 @@ public class RoomTests : Play
 		NoErrors();
 	}
 
-	// 10
 	[Fact]
 	public void GlueOnBothPapersOnTheDeskLoadsTheGirlsHouse()
 	{
@@ -142,7 +137,7 @@ public class RoomTests : Play
 		NoErrors();
 	}
 
-	// 11 (the door at the end: FinalStage...)
+	// The door at the end: FinalStage...
 	[Fact]
 	public void DoubleTapPullsTheChestAndCaseOutOnceAndTheDoorStaysLocked()
 	{
@@ -159,7 +154,6 @@ public class RoomTests : Play
 		NoErrors();
 	}
 
-	// 12
 	[Fact]
 	public void DoubleTapSlidesADrawerOutThenBackIn()
 	{
@@ -173,7 +167,6 @@ public class RoomTests : Play
 		NoErrors();
 	}
 
-	// 13
 	[Fact]
 	public void ReadingShowsTheDocumentPuttingItDownDropsTheKeyAndThePhotoLoadsTheIntro()
 	{
@@ -194,7 +187,6 @@ public class RoomTests : Play
 		NoErrors();
 	}
 
-	// 13, 11 and 18: stage 12.
 	[Fact]
 	public void FinalStageOpensTheArticleThenTheDoorAndTheNextDocumentEndsTheGame()
 	{
@@ -213,7 +205,6 @@ public class RoomTests : Play
 		NoErrors();
 	}
 
-	// 14
 	[Theory]
 	[InlineData(1, "wait 33", "paperTwo", 8)]
 	[InlineData(3, "doubletap Photo (Girl)", "paperOne", 7)]
@@ -226,7 +217,6 @@ public class RoomTests : Play
 		NoErrors();
 	}
 
-	// 15
 	[Fact]
 	public void HoldingCrouchLowersTheCameraAndLettingGoRaisesIt()
 	{
@@ -242,7 +232,6 @@ public class RoomTests : Play
 		NoErrors();
 	}
 
-	// 16
 	[Fact]
 	public void AFingerOnTheMovePadPlaysFootstepsUntilLifted()
 	{
@@ -257,7 +246,6 @@ public class RoomTests : Play
 		NoErrors();
 	}
 
-	// 17
 	[Fact]
 	public void BackKeyShowsTheHintScreenDoneResumesAndQuitGoesToTheMenu()
 	{
