@@ -72,8 +72,6 @@ public class PlayerCollisions : MonoBehaviour
         Physics.IgnoreLayerCollision(8, 9, true);
         Physics.IgnoreLayerCollision(8, 10, true);
         this.transform.Rotate(0, Input.GetAxis("Horizontal") * 1.5F, 0);
-        touchOffGuis = false;
-        crouching = false;
         if (Input.touchCount > 0)
         {
             Vector3 touchPos = default(Vector3);
@@ -443,31 +441,27 @@ public class PlayerCollisions : MonoBehaviour
             }
             else
             {
-                string tmpString = null;
                 // The slot object name is built from the inventory's returned number, e.g. 3 gives
                 // "Slot3".
-                tmpString = "Slot" + ((Inventory)GameObject.Find("Inventory").GetComponent(typeof(Inventory))).getSlot();
-                print(tmpString);
+                string slotName = "Slot" + ((Inventory)GameObject.Find("Inventory").GetComponent(typeof(Inventory))).getSlot();
+                print(slotName);
                 // Looks the item up again by name, so if two objects share a name the first one
                 // found is re-parented here.
-                GameObject.Find(hit.collider.gameObject.name).transform.parent = GameObject.Find(tmpString).transform;
+                GameObject.Find(hit.collider.gameObject.name).transform.parent = GameObject.Find(slotName).transform;
                 // Each axis is multiplied by -0.4, shrinking the item into the bag slot and
                 // mirroring it: a scale of (1, 1, 1) becomes (-0.4, -0.4, -0.4).
-                float tmpFloat1 = (hit.collider.gameObject.transform.localScale.x) * -0.4F;
                 Vector3 _localScale = hit.collider.gameObject.transform.localScale;
-                _localScale.x = tmpFloat1;
+                _localScale.x *= -0.4F;
                 hit.collider.gameObject.transform.localScale = _localScale;
-                float tmpFloat2 = (hit.collider.gameObject.transform.localScale.y) * -0.4F;
                 Vector3 _localScale1 = hit.collider.gameObject.transform.localScale;
-                _localScale1.y = tmpFloat2;
+                _localScale1.y *= -0.4F;
                 hit.collider.gameObject.transform.localScale = _localScale1;
-                float tmpFloat3 = (hit.collider.gameObject.transform.localScale.z) * -0.4F;
                 Vector3 _localScale2 = hit.collider.gameObject.transform.localScale;
-                _localScale2.z = tmpFloat3;
+                _localScale2.z *= -0.4F;
                 hit.collider.gameObject.transform.localScale = _localScale2;
-                hit.collider.gameObject.transform.position = GameObject.Find(tmpString).transform.position;
-                hit.collider.gameObject.transform.parent = GameObject.Find(tmpString).transform;
-                ((Slot)GameObject.Find(tmpString).GetComponent(typeof(Slot))).Occupy(hit.collider.gameObject.name);
+                hit.collider.gameObject.transform.position = GameObject.Find(slotName).transform.position;
+                hit.collider.gameObject.transform.parent = GameObject.Find(slotName).transform;
+                ((Slot)GameObject.Find(slotName).GetComponent(typeof(Slot))).Occupy(hit.collider.gameObject.name);
                 ((inUseIcon)GameObject.Find("itemIcon").GetComponent(typeof(inUseIcon))).itemInUse = "null";
             }
         }
